@@ -1,0 +1,95 @@
+namespace InetTools
+{
+using System;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Management;
+    /// <summary>
+    /// Internet utility
+    /// </summary>
+    public class InetTools
+    {
+        private static string ibmHostName = "www.ibm.com";
+        private static string evritraHostName = "www.evritra.com";
+        private static string googleHostName = "www.google.com";
+        /// <summary>
+        /// Verify that the internet resource is available
+        /// </summary>
+        /// <param name="netAddress">The full internet address. Please make sure that
+        /// you are using the correct protocal in your address</param>
+        /// <returns></returns>
+        public static bool IsWebResourceAvailable(string netAddress)
+        {
+            bool result = false;
+            HttpWebRequest webRquest = null;
+            HttpWebResponse webResponse = null;
+            try
+            {
+                webRquest = WebRequest.Create(netAddress) as HttpWebRequest;
+                // GetResponse throws for non-success statuses, bad addresses and timeouts; the
+                // catch turns all of these into false.
+                webResponse = webRquest.GetResponse() as HttpWebResponse;
+
+                webRquest.Abort();
+                // A ContentLength of -1 means the server gave no length, so a chunked response
+                // counts as unavailable even with status 200.
+                if ((webResponse.StatusCode == HttpStatusCode.OK) &&
+                    (webResponse.ContentLength > -1))
+                {
+                    result = true;
+                }
+            }
+            catch
+            {
+                result = false;
+            }
+            return result;
+        }
+
+        public static bool IsInternetAvailable()
+        {
+            String[] webHosts = {evritraHostName, ibmHostName, googleHostName};
+            bool result = false;
+
+            // The hosts are tried in order, and the first one that resolves to at least one
+            // address ends the loop.
+            foreach (string webHostName in webHosts)
+            {
+                try
+                {
+                    var webHostEntry = System.Net.Dns.GetHostEntry(webHostName);
+                    if (webHostEntry.AddressList != null && webHostEntry.AddressList.Length > 0)
+                    {
+                        result = true;
+                        break;
+                    }
+                }
+                catch (Exception)
+                {
+                    // A failed lookup only moves on to the next host, so false means every host
+                    // failed.
+                    result = false;
+                }
+            }
+
+            return result;
+        }
+        public static bool IsNetworkAdapterAvailable()
+        {
+            bool result = false;
+            ManagementObjectSearcher searcher =
+            new ManagementObjectSearcher("SELECT NetConnectionStatus FROM Win32_NetworkAdapter");
+            foreach (ManagementObject mgmtObj in searcher.Get())
+            {
+                if ((mgmtObj["NetConnectionStatus"] != null) &&
+                    (Convert.ToInt32(mgmtObj["NetConnectionStatus"]).Equals(2)))
+                {
+                    result = true;
+                    break;
+                }
+            }
+            searcher.Dispose();
+            return result;
+        }
+    }
+}
