@@ -27,7 +27,7 @@ using System.Management;
             {
                 webRquest = WebRequest.Create(netAddress) as HttpWebRequest;
                 // GetResponse throws for non-success statuses, bad addresses and timeouts; the
-                // catch turns all of these into false.
+                // catches turn all of these into false.
                 webResponse = webRquest.GetResponse() as HttpWebResponse;
 
                 webRquest.Abort();
@@ -39,9 +39,25 @@ using System.Management;
                     result = true;
                 }
             }
+            catch (WebException webException)
+            {
+                // An error status comes with a response of its own, which holds a connection too.
+                if (webException.Response != null)
+                {
+                    webException.Response.Close();
+                }
+                result = false;
+            }
             catch
             {
                 result = false;
+            }
+            finally
+            {
+                if (webResponse != null)
+                {
+                    webResponse.Close();
+                }
             }
             return result;
         }
@@ -77,18 +93,23 @@ using System.Management;
         public static bool IsNetworkAdapterAvailable()
         {
             bool result = false;
-            ManagementObjectSearcher searcher =
-            new ManagementObjectSearcher("SELECT NetConnectionStatus FROM Win32_NetworkAdapter");
-            foreach (ManagementObject mgmtObj in searcher.Get())
+            using (ManagementObjectSearcher searcher =
+            new ManagementObjectSearcher("SELECT NetConnectionStatus FROM Win32_NetworkAdapter"))
+            using (ManagementObjectCollection mgmtObjects = searcher.Get())
             {
-                if ((mgmtObj["NetConnectionStatus"] != null) &&
-                    (Convert.ToInt32(mgmtObj["NetConnectionStatus"]).Equals(2)))
+                foreach (ManagementObject mgmtObj in mgmtObjects)
                 {
-                    result = true;
-                    break;
+                    using (mgmtObj)
+                    {
+                        if ((mgmtObj["NetConnectionStatus"] != null) &&
+                            (Convert.ToInt32(mgmtObj["NetConnectionStatus"]).Equals(2)))
+                        {
+                            result = true;
+                            break;
+                        }
+                    }
                 }
             }
-            searcher.Dispose();
             return result;
         }
     }
