@@ -21,16 +21,16 @@ using System.Management;
         public static bool IsWebResourceAvailable(string netAddress)
         {
             bool result = false;
-            HttpWebRequest webRquest = null;
+            HttpWebRequest webRequest = null;
             HttpWebResponse webResponse = null;
             try
             {
-                webRquest = WebRequest.Create(netAddress) as HttpWebRequest;
+                webRequest = WebRequest.Create(netAddress) as HttpWebRequest;
                 // GetResponse throws for non-success statuses, bad addresses and timeouts; the
                 // catches turn all of these into false.
-                webResponse = webRquest.GetResponse() as HttpWebResponse;
+                webResponse = webRequest.GetResponse() as HttpWebResponse;
 
-                webRquest.Abort();
+                webRequest.Abort();
                 // A ContentLength of -1 means the server gave no length, so a chunked response
                 // counts as unavailable even with status 200.
                 if ((webResponse.StatusCode == HttpStatusCode.OK) &&
